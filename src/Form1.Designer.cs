@@ -70,16 +70,16 @@ namespace BlackSmith_ChestLoot_Simulator
             }
         }
 
-        public string Loot(Random seed, int[] weight, int minweight, int maxweight, int count, string itemname, int minstack, int maxstack)
+        public string Loot(Random rand, int[] weight, int minweight, int maxweight, int count, string itemname, int minstack, int maxstack)
         {
-            int stack, dec60;
+            int stack, piece;
 
             string result = "";
             for (int i = 0; i <= (count - 1); i++)
             {
                 if (minweight <= weight[i] & weight[i] <= maxweight)
                 {
-                    stack = seed.Next(minstack, maxstack + 1);
+                    stack = rand.Next(minstack, maxstack + 1);
                     if (-1 != result.IndexOf(itemname))
                     {
                     }
@@ -90,9 +90,9 @@ namespace BlackSmith_ChestLoot_Simulator
 
                     while (0 < stack)
                     {
-                        dec60 = seed.Next(1, stack + 1);
-                        result += dec60.ToString() + ", ";
-                        stack -= dec60;
+                        piece = rand.Next(1, stack + 1);
+                        result += piece.ToString() + ", ";
+                        stack -= piece;
                         total_slots += 1;
                     }
                 }
