@@ -80,10 +80,7 @@ namespace BlackSmith_ChestLoot_Simulator
                 if (minweight <= weight[i] & weight[i] <= maxweight)
                 {
                     stack = rand.Next(minstack, maxstack + 1);
-                    if (-1 != result.IndexOf(itemname))
-                    {
-                    }
-                    else
+                    if (-1 == result.IndexOf(itemname))
                     {
                         result = itemname;
                     }
